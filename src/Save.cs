@@ -1,0 +1,34 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Save : MonoBehaviour
+{
+
+public Save()
+{
+}
+
+public virtual void Start()
+{
+}
+
+public virtual void Update()
+{
+	// Checked every frame, so while Stress is zero or below the object is held at y = 1000 keeping
+	// its x and z.
+	if (INICIO.Stress <= 0)
+	{
+		int height = 1000;
+		Vector3 position = gameObject.transform.position;
+		float newY;
+		position.y = newY = height;
+		Vector3 newPosition;
+		gameObject.transform.position = newPosition = position;
+	}
+}
+
+public virtual void Main()
+{
+}
+
+}
