@@ -215,7 +215,7 @@ public class ToqueInvent : MonoBehaviour {
 
 					// OK outside a delete clears the error and wait flags and returns before the
 					// delete check below.
-					if (hit.collider.gameObject.name == "OK") {
+					if (hit.collider.gameObject.name == "OK" && !INICIO.Seguro) {
 						GetComponent <AudioSource>().Play();	
 						INICIO.RETARD = false; INICIO.Error2 = false; INICIO.Error3 = false;
 						return;}
