@@ -108,8 +108,10 @@ public static class Program
 		Dictionary<string, string> before = State();
 		action();
 		foreach (var after in State())
-			if (before.GetValueOrDefault(after.Key, "none") != after.Value)
-				Console.WriteLine($"{after.Key}: {before.GetValueOrDefault(after.Key, "none")} -> {after.Value}");
+		{
+			string old = before.GetValueOrDefault(after.Key, "none");
+			if (old != after.Value) Console.WriteLine($"{after.Key}: {old} -> {after.Value}");
+		}
 	}
 
 	static Dictionary<string, string> State()
