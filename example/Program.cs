@@ -128,10 +128,10 @@ public static class Program
 			state[o.name + ".position"] = Show(o.transform.position);
 			state[o.name + ".tag"] = o.tag;
 			state[o.name + ".shown"] = Show(o.activeSelf);
-			if (o.GetComponent<TextMesh>() != null) state[o.name + ".text"] = "'" + o.GetComponent<TextMesh>().text + "'";
-			if (o.GetComponent<AudioSource>() != null) state[o.name + ".plays"] = Show(o.GetComponent<AudioSource>().plays);
-			if (o.GetComponent<Animator>() != null)
-				foreach (var value in o.GetComponent<Animator>().integers) state[$"{o.name}.Animator.{value.Key}"] = Show(value.Value);
+			if (o.GetComponent<TextMesh>() is TextMesh label) state[o.name + ".text"] = "'" + label.text + "'";
+			if (o.GetComponent<AudioSource>() is AudioSource audio) state[o.name + ".plays"] = Show(audio.plays);
+			if (o.GetComponent<Animator>() is Animator animator)
+				foreach (var value in animator.integers) state[$"{o.name}.Animator.{value.Key}"] = Show(value.Value);
 		}
 		return state;
 	}
