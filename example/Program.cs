@@ -15,7 +15,7 @@ public static class Program
 		"Trapo", "Fuse", "TuboCar", "TuboCarPolvora", "Polvora", "Alcohol", "Llave1", "Llave2", "Llave3", "Llave4", "Medicina",
 		"Medicina2", "Medicina3", "Medicina4", "Pilas", "Linterna", "LinternaBateria", "Palo", "Garrafa", "GarrafaF", "GarrafaTrapo", "Jeringa",
 		"Saco", "Guantes", "JeringaV", "Mechero", "Book", "Tijeras", "Sierra", "Destor", "Barra", "Rope", "Tubo",
-		"Pala", "Pala1", "Pala2", "Mask", "TuboTig", "Pica", "Dinamita", "Cubo", "Cubo Agua", "Mascara" };
+		"Pala", "Pala1", "Pala2", "Mask", "TuboTig", "Pica", "Dinamita", "Cubo", "Cubo Agua" };
 
 	public static void Main()
 	{
@@ -31,7 +31,9 @@ public static class Program
 	{
 		Screen.width = 1920;
 		Screen.height = 1080;
-		new GameObject("Camera").AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
+		GameObject camera = new GameObject("Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
 		new GameObject("Load").AddComponent<Load>();
 		GameObject inventory = new GameObject("Inventario");
 		inventory.AddComponent<AudioSource>();

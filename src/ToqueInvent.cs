@@ -20,10 +20,9 @@ public class ToqueInvent : MonoBehaviour {
 		// While INICIO.Cargar is true, every touch is ignored.
 		if (INICIO.Cargar == true) {return;}
 		if (Input.touchCount > 0) {
-			// Camera.current can be null outside rendering; the frame is skipped instead of
-			// failing in ScreenPointToRay.
-			if (Camera.current == null) return;
-			Ray ray = Camera.current.ScreenPointToRay ((Vector3)Input.GetTouch (0).position);
+			// Without a main camera the frame is skipped instead of failing in ScreenPointToRay.
+			if (Camera.main == null) return;
+			Ray ray = Camera.main.ScreenPointToRay ((Vector3)Input.GetTouch (0).position);
 			RaycastHit hit = new RaycastHit ();
 			if (Physics.Raycast (ray, out hit)) {
 				// Tap releases are handled before touch starts, so the language and resolution
@@ -173,7 +172,7 @@ public class ToqueInvent : MonoBehaviour {
 						if (INICIO.Idioma == 0)Text.text = "Saw";else if (INICIO.Idioma == 1)Text.text = "Sierra";else if (INICIO.Idioma == 2)Text.text = "Serra";}
 					if (hit.collider.gameObject.name == "Destor") {
 						GetComponent <AudioSource>().Play();	
-						if (INICIO.Idioma == 0)Text.text = "Destor";else if (INICIO.Idioma == 1)Text.text = "Screwdriver";else if (INICIO.Idioma == 2)Text.text = "Chave de fenda";}
+						if (INICIO.Idioma == 0)Text.text = "Screwdriver";else if (INICIO.Idioma == 1)Text.text = "Destor";else if (INICIO.Idioma == 2)Text.text = "Chave de fenda";}
 					if (hit.collider.gameObject.name == "Barra") {
 						GetComponent <AudioSource>().Play();	
 						if (INICIO.Idioma == 0)Text.text = "Iron bar";else if (INICIO.Idioma == 1)Text.text = "Barra";else if (INICIO.Idioma == 2)Text.text = "Alavanca";}
@@ -256,7 +255,7 @@ public class ToqueInvent : MonoBehaviour {
 							return;
 						}
 //					4=======================
-						if ((INICIO.Suma1.name == "Alcohol" && INICIO.Suma2.name == "Mascara") || (INICIO.Suma2.name == "Alcohol" && INICIO.Suma1.name == "Mascara"))    {
+						if ((INICIO.Suma1.name == "Alcohol" && INICIO.Suma2.name == "Mask") || (INICIO.Suma2.name == "Alcohol" && INICIO.Suma1.name == "Mask"))    {
 							INICIO.Suma1.transform.localPosition = new Vector3(0.79f,0.61f,-0.72f);
 							INICIO.Suma2.transform.localPosition = new Vector3(0.79f,0.61f,-0.72f);
 							StartCoroutine(sper());

@@ -126,7 +126,7 @@ public class JobTests
 			("Pilas", "Linterna", () => INICIO.Energy == 10 && INICIO.Pilas == 2 && INICIO.Linterna == 2 && INICIO.LinternaBateria == 1),
 			("TuboCar", "Polvora", () => INICIO.TuboCar == 2),
 			("TuboCarPolvora", "Rope", () => INICIO.TuboCar == 3 && INICIO.Dinamita == 1 && INICIO.Rope == 2),
-			("Alcohol", "Mascara", () => INICIO.Mascara == 2),
+			("Alcohol", "Mask", () => INICIO.Mascara == 2),
 			("Pala", "Sierra", () => INICIO.Pala == 2 && INICIO.Pala1 == 1 && INICIO.Pala2 == 1),
 			("Tijeras", "Tubo", () => INICIO.Tubo == 2 && INICIO.TuboTig == 1),
 			("GarrafaF", "Trapo", () => INICIO.GarrafaF == 2 && INICIO.Trapo == 2 && INICIO.GarrafaTrapo == 1) };

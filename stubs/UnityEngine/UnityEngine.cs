@@ -143,7 +143,8 @@ namespace UnityEngine
 	// Orthographic, one world unit per screen pixel, looking along +z.
 	public class Camera : Component
 	{
-		public static Camera current => Engine.objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+		// The first shown camera tagged MainCamera.
+		public static Camera main => Engine.objects.Where(o => o.activeSelf && o.tag == "MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
 		public Ray ScreenPointToRay(Vector3 point) =>
 			new Ray { origin = new Vector3(point.x, point.y, transform.position.z), direction = new Vector3(0, 0, 1) };
