@@ -22,7 +22,7 @@ public virtual void Update()
 	if (INICIO.Subir == expected)
 	{
 		Anix.SetInteger("Sube", 1);
-		StartCoroutine_Auto(sper());
+		StartCoroutine(sper());
 	}
 }
 

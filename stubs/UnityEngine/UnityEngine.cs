@@ -73,7 +73,6 @@ namespace UnityEngine
 	{
 		internal bool started;
 		public void StartCoroutine(IEnumerator routine) => Engine.Resume(routine);
-		public void StartCoroutine_Auto(IEnumerator routine) => Engine.Resume(routine);
 	}
 
 	public class WaitForSeconds
