@@ -20,10 +20,8 @@ public virtual void Update()
 	{
 		int height = 1000;
 		Vector3 position = gameObject.transform.position;
-		float newY;
-		position.y = newY = height;
-		Vector3 newPosition;
-		gameObject.transform.position = newPosition = position;
+		position.y = height;
+		gameObject.transform.position = position;
 	}
 }
 

@@ -16,10 +16,9 @@ public virtual void Start()
 
 public virtual void Update()
 {
-	bool expected = true;
 	// While Subir stays true, every frame sets Sube to 1 and starts another one-second reset
 	// coroutine.
-	if (INICIO.Subir == expected)
+	if (INICIO.Subir)
 	{
 		Anix.SetInteger("Sube", 1);
 		StartCoroutine(sper());
