@@ -22,7 +22,7 @@ public class ToqueInvent : MonoBehaviour {
 		if (Input.touchCount > 0) {
 			// Without a main camera the frame is skipped instead of failing in ScreenPointToRay.
 			if (Camera.main == null) return;
-			Ray ray = Camera.main.ScreenPointToRay ((Vector3)Input.GetTouch (0).position);
+			Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
 			RaycastHit hit = new RaycastHit ();
 			if (Physics.Raycast (ray, out hit)) {
 				// Tap releases are handled before touch starts, so the language and resolution
@@ -357,8 +357,8 @@ public class ToqueInvent : MonoBehaviour {
 	public virtual IEnumerator  Quitar (){
 		// The loop body always ends in yield break, so it runs only once: it resets the Animator
 		// on the tapped Mix button, waits 0.3 seconds, then stops.
-		while (System.Boolean.Parse("true")) {
-			Anix = ((Animator)(quit.GetComponent(typeof(Animator))));
+		while (true) {
+			Anix = quit.GetComponent<Animator>();
 			Anix.SetInteger ("Estados",0);
 			yield return new WaitForSeconds (0.3f);
 			yield break;			

@@ -44,7 +44,6 @@ namespace UnityEngine
 		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
 		public void SetActive(bool value) { activeSelf = value; }
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 		internal IEnumerable<MonoBehaviour> Behaviours => components.OfType<MonoBehaviour>();
 
 		public T AddComponent<T>() where T : Component, new()
