@@ -4,7 +4,7 @@ using System.Collections;
 [System.Serializable]
 public class ToqueInvent : MonoBehaviour {
 	float x;
-	float z;
+	float y;
 	int tapCount;
 	float s;
 	bool d = false;
@@ -298,9 +298,9 @@ public class ToqueInvent : MonoBehaviour {
 						if (hit.collider.gameObject.name == "KO") {
 							GetComponent <AudioSource>().Play();	
 							INICIO.Seguro = false;INICIO.Eliminar = false;
-							x = hit.point.x;z = hit.point.y;
+							x = hit.point.x;y = hit.point.y;
 							// Sets x from the hit point, then y, and keeps z unchanged.
-							Arrows.transform.position = new Vector3(x,Arrows.transform.position.y,Arrows.transform.position.z);Arrows.transform.position = new Vector3(Arrows.transform.position.x,z,Arrows.transform.position.z);return;}
+							Arrows.transform.position = new Vector3(x,Arrows.transform.position.y,Arrows.transform.position.z);Arrows.transform.position = new Vector3(Arrows.transform.position.x,y,Arrows.transform.position.z);return;}
 						if (hit.collider.gameObject.name == "OK") {
 							GetComponent <AudioSource>().Play();	
 							INICIO.Seguro = false;INICIO.RETARD = false;
@@ -347,8 +347,8 @@ public class ToqueInvent : MonoBehaviour {
 						Mov = true;
 						// The hit point's y is written into the item's y; its z never changes, so
 						// the item stays in its own plane.
-						x = hit.point.x;z = hit.point.y;
-						Arrows.transform.position = new Vector3(x,Arrows.transform.position.y,Arrows.transform.position.z);Arrows.transform.position = new Vector3(Arrows.transform.position.x,z,Arrows.transform.position.z);
+						x = hit.point.x;y = hit.point.y;
+						Arrows.transform.position = new Vector3(x,Arrows.transform.position.y,Arrows.transform.position.z);Arrows.transform.position = new Vector3(Arrows.transform.position.x,y,Arrows.transform.position.z);
 					}
 			}
 		}
