@@ -11,7 +11,7 @@ public class ToqueInvent : MonoBehaviour {
 	public bool  Mov = false;
 	Quaternion rot = Quaternion.identity;
 	public TextMesh Text;
-	GameObject Arrows;					//flechas
+	GameObject Selected;
 	GameObject quit;
 	Animator Anix;
 	public virtual void  Start (){}
@@ -300,15 +300,15 @@ public class ToqueInvent : MonoBehaviour {
 							INICIO.Seguro = false;INICIO.Eliminar = false;
 							x = hit.point.x;y = hit.point.y;
 							// Sets x from the hit point, then y, and keeps z unchanged.
-							Arrows.transform.position = new Vector3(x,Arrows.transform.position.y,Arrows.transform.position.z);Arrows.transform.position = new Vector3(Arrows.transform.position.x,y,Arrows.transform.position.z);return;}
+							Selected.transform.position = new Vector3(x,Selected.transform.position.y,Selected.transform.position.z);Selected.transform.position = new Vector3(Selected.transform.position.x,y,Selected.transform.position.z);return;}
 						if (hit.collider.gameObject.name == "OK") {
 							GetComponent <AudioSource>().Play();	
 							INICIO.Seguro = false;INICIO.RETARD = false;
 							// Only the item names listed here can be deleted; OK on any other
 							// selected item just ends delete mode.
-							if (Arrows.name == "Trapo") INICIO.Trapo = 0;if (Arrows.name == "Fuse") INICIO.Fuse = 0;if (Arrows.name == "Polvora") INICIO.Polvora = 0;if (Arrows.name == "Rope") INICIO.Rope = 0;if (Arrows.name == "Llave1") INICIO.Llave1 = 0;
-							if (Arrows.name == "Llave2") INICIO.Llave2 = 0;if (Arrows.name == "Llave3") INICIO.Llave3 = 0;if (Arrows.name == "Llave4") INICIO.Llave4 = 0;if (Arrows.name == "Medicina") INICIO.Medicina = 0;if (Arrows.name == "Pilas") INICIO.Pilas = 0;if (Arrows.name == "Linterna") INICIO.Linterna = 0;
-							if (Arrows.name == "LinternaBateria") INICIO.LinternaBateria = 0;if (Arrows.name == "Cubo") INICIO.Cubo = 0;if (Arrows.name == "Garrafa") INICIO.Garrafa = 0;
+							if (Selected.name == "Trapo") INICIO.Trapo = 0;if (Selected.name == "Fuse") INICIO.Fuse = 0;if (Selected.name == "Polvora") INICIO.Polvora = 0;if (Selected.name == "Rope") INICIO.Rope = 0;if (Selected.name == "Llave1") INICIO.Llave1 = 0;
+							if (Selected.name == "Llave2") INICIO.Llave2 = 0;if (Selected.name == "Llave3") INICIO.Llave3 = 0;if (Selected.name == "Llave4") INICIO.Llave4 = 0;if (Selected.name == "Medicina") INICIO.Medicina = 0;if (Selected.name == "Pilas") INICIO.Pilas = 0;if (Selected.name == "Linterna") INICIO.Linterna = 0;
+							if (Selected.name == "LinternaBateria") INICIO.LinternaBateria = 0;if (Selected.name == "Cubo") INICIO.Cubo = 0;if (Selected.name == "Garrafa") INICIO.Garrafa = 0;
 							INICIO.Eliminar = false;return;}
 					}
 					// Opening the inventory is refused while Error3 is set.
@@ -321,15 +321,15 @@ public class ToqueInvent : MonoBehaviour {
 					if (INICIO.BtnInvet == true) {					// CERRAR INVENTARIO
 						if (hit.collider.gameObject.name == "BotonInventario") {
 							GetComponent <AudioSource>().Play();	
-							Arrows = null;
+							Selected = null;
 							return;}
 						// Touching the tray drops the selection, so a later drag moves nothing.
 						if (hit.collider.gameObject.tag == "Bandeja") {		// PARA CUANDO SUELTAS EL OBJET..AL PULSAR SOBRE LA BANDEJA :D
-							Arrows=null;
+							Selected=null;
 							return;}						
 						// The touched object becomes the one that dragging moves.
 						if (hit.collider.gameObject.tag == "Objeto") 		// ESCOGER OBJETO LUEGO MOVER
-							Arrows=hit.collider.gameObject;
+							Selected=hit.collider.gameObject;
 					}
 				}
 			}
@@ -342,13 +342,13 @@ public class ToqueInvent : MonoBehaviour {
 				if (INICIO.BtnInvet == false)	return;					// CERRAR INVENTARIO --	BOTONES
 				// A drag moves the item only while the touch ray hits an item or the tray, and the
 				// hit collider is checked first.
-				if (Arrows != null && Arrows.tag == "Objeto" && hit.collider != null)
+				if (Selected != null && Selected.tag == "Objeto" && hit.collider != null)
 					if ((hit.collider.gameObject.tag == "Objeto") || (hit.collider.gameObject.tag == "Bandeja")) {
 						Mov = true;
 						// The hit point's y is written into the item's y; its z never changes, so
 						// the item stays in its own plane.
 						x = hit.point.x;y = hit.point.y;
-						Arrows.transform.position = new Vector3(x,Arrows.transform.position.y,Arrows.transform.position.z);Arrows.transform.position = new Vector3(Arrows.transform.position.x,y,Arrows.transform.position.z);
+						Selected.transform.position = new Vector3(x,Selected.transform.position.y,Selected.transform.position.z);Selected.transform.position = new Vector3(Selected.transform.position.x,y,Selected.transform.position.z);
 					}
 			}
 		}
